@@ -9,20 +9,52 @@ using Xunit;
 
 public class SLInstallerTests : SLInstaller
 {
+    private readonly string temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+
     public SLInstallerTests()
     {
-        var temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        Directory.CreateDirectory(temp);
+        File.WriteAllBytes(Path.Combine(temp, "ExamsEngine.xap"), new byte[] { 80, 75, 3, 4 });
         Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + temp);
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", temp);
         Context = new InstallContext();
+        Context.Parameters["INSTALLDIR"] = temp + "//";
+    }
+
+    private string Installed
+    {
+        get
+        {
+            return Path.Combine(temp, Uri.EscapeDataString(originUri), "ExamsEngine.xap");
+        }
     }
 
     [Fact]
     public void InstallWithoutInstallDirLogsError()
     {
+        Context.Parameters.Remove("INSTALLDIR");
         OnAfterInstall(new Hashtable());
 
         var entry = new EventLog("Application").Entries.Cast<EventLogEntry>().Single();
         Assert.Equal("ExamsEngine", entry.Source);
         Assert.Equal(EventLogEntryType.Error, entry.EntryType);
+    }
+
+    [Fact]
+    public void InstallCopiesXap()
+    {
+        OnAfterInstall(new Hashtable());
+
+        Assert.Equal(File.ReadAllBytes(Path.Combine(temp, "ExamsEngine.xap")), File.ReadAllBytes(Installed));
+        Assert.True(EventLog.SourceExists("ExamsEngine"));
+    }
+
+    [Fact]
+    public void UninstallRemovesXap()
+    {
+        OnAfterInstall(new Hashtable());
+        Uninstall(new Hashtable());
+
+        Assert.False(File.Exists(Installed));
     }
 }
