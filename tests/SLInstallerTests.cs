@@ -10,23 +10,17 @@ using Xunit;
 public class SLInstallerTests : SLInstaller
 {
     private readonly string temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+    private readonly string installed;
 
     public SLInstallerTests()
     {
         Directory.CreateDirectory(temp);
-        File.WriteAllBytes(Path.Combine(temp, "ExamsEngine.xap"), new byte[] { 80, 75, 3, 4 });
+        File.WriteAllText(Path.Combine(temp, "ExamsEngine.xap"), temp);
+        installed = Path.Combine(temp, Uri.EscapeDataString(originUri), "ExamsEngine.xap");
         Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + temp);
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", temp);
         Context = new InstallContext();
         Context.Parameters["INSTALLDIR"] = temp + "//";
-    }
-
-    private string Installed
-    {
-        get
-        {
-            return Path.Combine(temp, Uri.EscapeDataString(originUri), "ExamsEngine.xap");
-        }
     }
 
     [Fact]
@@ -45,7 +39,7 @@ public class SLInstallerTests : SLInstaller
     {
         OnAfterInstall(new Hashtable());
 
-        Assert.Equal(File.ReadAllBytes(Path.Combine(temp, "ExamsEngine.xap")), File.ReadAllBytes(Installed));
+        Assert.Equal(temp, File.ReadAllText(installed));
         Assert.True(EventLog.SourceExists("ExamsEngine"));
     }
 
@@ -55,6 +49,6 @@ public class SLInstallerTests : SLInstaller
         OnAfterInstall(new Hashtable());
         Uninstall(new Hashtable());
 
-        Assert.False(File.Exists(Installed));
+        Assert.False(File.Exists(installed));
     }
 }

@@ -7,8 +7,7 @@ class SLLauncher
 {
     static void Main(string[] args)
     {
-        Func<string, string> option = name => args.Where(a => a.StartsWith(name)).Select(a => a.Substring(name.Length)).FirstOrDefault();
-        var origin = option("/origin:");
+        var origin = args.First(a => a.StartsWith("/origin:")).Substring(8);
         var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Uri.EscapeDataString(origin));
         if (args.Contains("/uninstall"))
         {
@@ -16,7 +15,7 @@ class SLLauncher
             Console.WriteLine(string.Format("Uninstalled {0}", origin));
             return;
         }
-        var xap = option("/install:");
+        var xap = args[0].Substring(9);
         Directory.CreateDirectory(folder);
         File.Copy(xap, Path.Combine(folder, Path.GetFileName(xap)), args.Contains("/overwrite"));
         Console.WriteLine(string.Format("Installed {0} into {1}", xap, folder));
