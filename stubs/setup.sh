@@ -1,7 +1,7 @@
 #!/bin/sh
 set -e
 cd "$(dirname "$0")"
-command -v mono >/dev/null || { apt-get update && apt-get install -y mono-devel; }
+command -v mcs >/dev/null || { apt-get update && apt-get install -y mono-devel; }
 mkdir -p "bin/Microsoft Silverlight"
 mcs -out:bin/InstallUtil.exe -r:System.Configuration.Install InstallUtil/InstallUtil.cs
 mcs -out:"bin/Microsoft Silverlight/sllauncher.exe" sllauncher/SLLauncher.cs
