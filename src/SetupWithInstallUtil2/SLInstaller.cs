@@ -58,7 +58,7 @@ namespace EngineInstaller
 
             using (var process = Process.Start(info))
             {
-                var result = process.StandardOutput.ReadToEnd();
+                process.StandardOutput.ReadToEnd();
             }
 
             base.Uninstall(savedState);
@@ -103,7 +103,7 @@ namespace EngineInstaller
 
             using (var process = Process.Start(info))
             {
-                var result = process.StandardOutput.ReadToEnd();
+                process.StandardOutput.ReadToEnd();
             }
         }
     }
