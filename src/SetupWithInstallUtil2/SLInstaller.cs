@@ -43,7 +43,7 @@ namespace EngineInstaller
             }
         }
 
-        public override void Uninstall(System.Collections.IDictionary savedState)
+        public override void Uninstall(IDictionary savedState)
         {
             var program = string.Format("{0}\\Microsoft Silverlight\\sllauncher.exe", Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles));
             var args = string.Format("/uninstall /origin:\"{0}\" /shortcut:\"desktop+startmenu\"", originUri);
