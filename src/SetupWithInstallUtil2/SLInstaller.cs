@@ -45,14 +45,13 @@ namespace EngineInstaller
 
         public override void Uninstall(IDictionary savedState)
         {
-            var program = string.Format("{0}\\Microsoft Silverlight\\sllauncher.exe", Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles));
             var args = string.Format("/uninstall /origin:\"{0}\" /shortcut:\"desktop+startmenu\"", originUri);
             var info = new ProcessStartInfo
             {
                 CreateNoWindow = true, 
                 UseShellExecute = false, 
                 RedirectStandardOutput = true, 
-                FileName = program, 
+                FileName = Launcher, 
                 Arguments = args
             };
 
