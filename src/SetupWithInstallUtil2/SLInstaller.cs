@@ -43,7 +43,7 @@ namespace EngineInstaller
             }
         }
 
-        public override void Uninstall(IDictionary savedState)
+        public override void Uninstall(System.Collections.IDictionary savedState)
         {
             var args = string.Format("/uninstall /origin:\"{0}\" /shortcut:\"desktop+startmenu\"", originUri);
             var info = new ProcessStartInfo
